@@ -3,6 +3,25 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 
 public partial class Story : MonoBehaviour {
+	// Fresh lists for each story, since Start inserts into and removes from them.
+	void Awake () {
+		scenarioPrologueList = new List<string>[5];
+		scenarioEpilogueList = new List<string>[5];
+		for (int i = 0; i < 5; i++) {
+			scenarioPrologueList[i] = LoadScenario("prologue" + i);
+			scenarioEpilogueList[i] = LoadScenario("epilogue" + i);
+		}
+		scenarioLastList     = LoadScenario("last");
+		scenarioTutorialList = LoadScenario("tutorial");
+		scenarioOutlineList  = LoadScenario("outline");
+	}
+
+	// One page a line; blank lines are skipped.
+	List<string> LoadScenario (string name) {
+		string text = Resources.Load<TextAsset>("Scenario/" + name).text;
+		return new List<string>(text.Split(new char[]{'\r', '\n'}, System.StringSplitOptions.RemoveEmptyEntries));
+	}
+
 	void Start () {
 		mm = MainManager.Instance;
 		rs = ResourceSprite.Instance;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TypeExtensions;
 using System.Collections.Generic;
 
 // ストーリー進行用
@@ -533,7 +532,7 @@ public partial class Story : MonoBehaviour
               int max = 5;
               EnemyAttack enemyAttack = enemyAttackList[i];
               Player player = playerList[enemyAttack.playerIndex];
-              player.ActionNum(patternCount);
+              player.ActionNum(numCount);
               PlayerObj playerObj = playerObjList[enemyAttack.playerIndex];
               for (int j = 0; j < max; j++)
               {
