@@ -40,6 +40,7 @@ class Program
 				Console.WriteLine("== the story closed after " + frame + " frames ==");
 				return;
 			}
+			// An epilogue shows the Skip control only with its share panel, whose next button goes on.
 			if (skip && !epilogue && ui.FindChild("Skip").gameObject.activeSelf)
 			{
 				Console.WriteLine("-- tap: Skip --");
