@@ -1,6 +1,6 @@
 // The host's part of the main scene: creates the camera and the three managers, opens a story and
 // plays it as a player would, printing what the screen shows.
-//   dotnet run --project example -- <pro|epi|setting|collection> <chapter> [round] [--all] [--skip]
+//   dotnet run --project example -- <pro|epi|setting|collection> <chapter> [round] [--all] [--skip] [--epi]
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,7 +12,7 @@ class Program
 		string kind = args[0];
 		bool all = Array.IndexOf(args, "--all") >= 0;
 		bool skip = Array.IndexOf(args, "--skip") >= 0;
-		bool epilogue = kind == "epi";
+		bool epilogue = kind == "epi" || Array.IndexOf(args, "--epi") >= 0;
 
 		Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
 		MainManager mm = new GameObject("MainManager").AddComponent<MainManager>();
