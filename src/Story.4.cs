@@ -754,7 +754,7 @@ public partial class Story : MonoBehaviour
 		arrowObj.SetActive(true);
 		arrowObj.transform.localPosition = pos;
 		iTween.Stop(arrowObj);
-		iTween.MoveTo(arrowObj, iTween.Hash("y", pos.y - 70, "time", 1.0f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+		iTween.MoveTo(arrowObj, iTween.Hash("y", pos.y - 70, "time", 1.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
 	}
 	private void SetTutorialArrow2()
 	{
@@ -765,13 +765,13 @@ public partial class Story : MonoBehaviour
 		arrowObj.SetActive(true);
 		pos = new Vector3(-50, 50);
 		arrowObj.transform.localPosition = pos;
-		iTween.MoveTo(arrowObj, iTween.Hash("x", pos.x - 50, "time", 1.0f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+		iTween.MoveTo(arrowObj, iTween.Hash("x", pos.x - 50, "time", 1.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
 
 		arrowObj = tutorial.transform.FindChild("FlickBaggageRight(Image)").gameObject;
 		arrowObj.SetActive(true);
 		pos = new Vector3(50, 50);
 		arrowObj.transform.localPosition = pos;
-		iTween.MoveTo(arrowObj, iTween.Hash("x", pos.x + 50, "time", 1.0f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+		iTween.MoveTo(arrowObj, iTween.Hash("x", pos.x + 50, "time", 1.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
 	}
 
 	void OnDestroy()
