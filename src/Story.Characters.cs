@@ -636,7 +636,7 @@ public partial class Story : MonoBehaviour
 		if(cnt > 20){
 			pos = Vector3.zero;
 			b = false;
-		}else if(cnt > TUTORIAL_PAGE_15){
+		}else if(cnt > 15){
 			pos = new Vector3(-10, 10);
 			b = true;
 		}else if(cnt > 10){
@@ -664,7 +664,7 @@ public partial class Story : MonoBehaviour
 		if(cnt > 20){
 			pos = Vector3.zero;
 			b = false;
-		}else if(cnt > TUTORIAL_PAGE_15){
+		}else if(cnt > 15){
 			pos = new Vector3(-10, 10);
 			b = true;
 		}else if(cnt > 10){
