@@ -1202,7 +1202,7 @@ public partial class Story : MonoBehaviour
                   // 横移動
                   if (letter == "c")
                   {
-                    moveType = 0;
+                    moveType = MOVE_TYPE_COMMON;
                     int posIndex = scenarioList[scenarioPage].IndexOf("}", scenarioIndex);
                     letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
                     scenarioIndex = posIndex;
@@ -1211,7 +1211,7 @@ public partial class Story : MonoBehaviour
                   // オカン移動
                   else if (letter == "s")
                   {
-                    moveType = 1;
+                    moveType = MOVE_TYPE_CHAPTER;
                     int posIndex = scenarioList[scenarioPage].IndexOf("}", scenarioIndex);
                     letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
                     scenarioIndex = posIndex;
@@ -1220,7 +1220,7 @@ public partial class Story : MonoBehaviour
                   // チュートリアル
                   else if (letter == "t")
                   {
-                    moveType = 2;
+                    moveType = MOVE_TYPE_TUTORIAL;
                     int posIndex = scenarioList[scenarioPage].IndexOf("}", scenarioIndex);
                     letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
                     scenarioIndex = posIndex;
@@ -1229,7 +1229,7 @@ public partial class Story : MonoBehaviour
                   // ストーリー
                   else if (letter == "o")
                   {
-                    moveType = 3;
+                    moveType = MOVE_TYPE_OUTLINE;
                     int posIndex = scenarioList[scenarioPage].IndexOf("}", scenarioIndex);
                     letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
                     scenarioIndex = posIndex;
@@ -1320,10 +1320,10 @@ public partial class Story : MonoBehaviour
         //---------------------------------------
         // 横移動
         //---------------------------------------
-        if (moveType == 0)
+        if (moveType == MOVE_TYPE_COMMON)
         {
           // 回復
-          if (chapterMove == 0)
+          if (chapterMove == CHAPTER_COMMON_BRAVE_NORMAL)
           {
             // Moves 0 and 1 finish in one frame: both players get the standing or weak pose, and
             // the window colour is set to match.
@@ -1333,7 +1333,7 @@ public partial class Story : MonoBehaviour
             isChapterMove = false;
           }
           // 瀕死
-          else if (chapterMove == 1)
+          else if (chapterMove == CHAPTER_COMMON_BRAVE_PINCH)
           {
             playerList[0].imageNum = 2 + EpiloguePlayerWalkNum();
             playerList[1].imageNum = 2 + EpiloguePlayerWalkNum();
@@ -1341,7 +1341,7 @@ public partial class Story : MonoBehaviour
             isChapterMove = false;
           }
           // 連れていかれる
-          else if (chapterMove == 2)
+          else if (chapterMove == CHAPTER_COMMON_BRAVE_KAERU)
           {
             if (chapterMovePattern == 0)
             {
@@ -1375,7 +1375,7 @@ public partial class Story : MonoBehaviour
             }
           }
           // 連れ戻される
-          else if (chapterMove == 3)
+          else if (chapterMove == CHAPTER_COMMON_BRAVE_ARAWARERU)
           {
             if (chapterMovePattern == 0)
             {
@@ -1407,7 +1407,7 @@ public partial class Story : MonoBehaviour
             }
           }
           // 敵が倒れる
-          else if (chapterMove == 4)
+          else if (chapterMove == CHAPTER_COMMON_ENEMY_DEFEAT)
           {
             if (chapterMovePattern == 0)
             {
@@ -1424,13 +1424,13 @@ public partial class Story : MonoBehaviour
         //---------------------------------------
         // オカン移動
         //---------------------------------------
-        else if (moveType == 1)
+        else if (moveType == MOVE_TYPE_CHAPTER)
         {
           // 王国
           if (chapter == 0)
           {
             // 援軍
-            if (chapterMove == 1)
+            if (chapterMove == CHAPTER0_KING_TIKAZUKU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1454,7 +1454,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // ボスが走ってくる
-            else if (chapterMove == 2)
+            else if (chapterMove == CHAPTER0_ENEMY_TIKAZUKU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1486,7 +1486,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 楓が地面から出る
-            else if (chapterMove == 3)
+            else if (chapterMove == CHAPTER0_BRAVE_YOROKOBU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1544,7 +1544,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 楓が地面に沈む
-            else if (chapterMove == 5)
+            else if (chapterMove == CHAPTER0_HERO_KAKUNIN)
             {
               if (chapterMovePattern == 0)
               {
@@ -1569,7 +1569,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // トラップ撤去
-            else if (chapterMove == 4)
+            else if (chapterMove == CHAPTER0_DOKKIRI_SHIMAU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1578,7 +1578,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // ミニ帰還
-            else if (chapterMove == 0)
+            else if (chapterMove == CHAPTER0_HEROINE_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1596,7 +1596,7 @@ public partial class Story : MonoBehaviour
           else if (chapter == 1)
           {
             // 影が出る
-            if (chapterMove == 0)
+            if (chapterMove == CHAPTER1_ENEMY_HUKKATU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1618,7 +1618,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // アナウンスジャンプ
-            else if (chapterMove == 2)
+            else if (chapterMove == CHAPTER1_ENEMY_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1633,7 +1633,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // コアが入る
-            else if (chapterMove == 3)
+            else if (chapterMove == CHAPTER1_CORE_OTIRU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1668,7 +1668,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 爆発
-            else if (chapterMove == 5)
+            else if (chapterMove == CHAPTER1_CORE_EXPLOSION)
             {
               if (chapterMovePattern == 0)
               {
@@ -1689,7 +1689,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // ボス逃げてから王様起き上がる
-            else if (chapterMove == 1)
+            else if (chapterMove == CHAPTER1_ENEMY_KING_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1708,7 +1708,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // バリア破壊
-            else if (chapterMove == 4)
+            else if (chapterMove == CHAPTER1_CORE_KUDAKERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1731,7 +1731,7 @@ public partial class Story : MonoBehaviour
           else if (chapter == 2)
           {
             // バリア的な何かが消える
-            if (chapterMove == 1)
+            if (chapterMove == CHAPTER2_ENEMY_BARRIER)
             {
               if (chapterMovePattern == 0)
               {
@@ -1744,7 +1744,7 @@ public partial class Story : MonoBehaviour
             }
 
             // 空変化
-            else if (chapterMove == 2)
+            else if (chapterMove == CHAPTER2_METEO_ARAWARERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1759,7 +1759,7 @@ public partial class Story : MonoBehaviour
             }
 
             // 隕石落下
-            else if (chapterMove == 3)
+            else if (chapterMove == CHAPTER2_METEO_TIKAZUKU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1785,7 +1785,7 @@ public partial class Story : MonoBehaviour
             }
 
             // 楓が地面から出る
-            else if (chapterMove == 7)
+            else if (chapterMove == CHAPTER2_HEROINE_TIKAZUKU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1810,7 +1810,7 @@ public partial class Story : MonoBehaviour
             }
 
             // 地鳴り
-            else if (chapterMove == 4)
+            else if (chapterMove == CHAPTER2_METEO_EXPLOSION)
             {
               if (chapterMovePattern == 0)
               {
@@ -1827,7 +1827,7 @@ public partial class Story : MonoBehaviour
             }
 
             // オカン吹っ飛ぶ
-            else if (chapterMove == 5)
+            else if (chapterMove == CHAPTER2_HERO_USOMETEO)
             {
               if (chapterMovePattern == 0)
               {
@@ -1853,7 +1853,7 @@ public partial class Story : MonoBehaviour
             }
 
             // オカン庇う
-            else if (chapterMove == 6)
+            else if (chapterMove == CHAPTER2_HERO_MODORU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1880,7 +1880,7 @@ public partial class Story : MonoBehaviour
             }
 
             //通常
-            else if (chapterMove == 0)
+            else if (chapterMove == CHAPTER2_BRAVE_TATU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1893,7 +1893,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // おっけー召喚終了
-            else if (chapterMove == 8)
+            else if (chapterMove == CHAPTER2_WINDOW_MODORU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1911,7 +1911,7 @@ public partial class Story : MonoBehaviour
           else if (chapter == 3)
           {
             // オカン帰還
-            if (chapterMove == 0)
+            if (chapterMove == CHAPTER3_HERO_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1926,7 +1926,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 楓帰還
-            else if (chapterMove == 1)
+            else if (chapterMove == CHAPTER3_HEROINE_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1941,7 +1941,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 王様帰還
-            else if (chapterMove == 2)
+            else if (chapterMove == CHAPTER3_KING_JUMP)
             {
               if (chapterMovePattern == 0)
               {
@@ -1956,7 +1956,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // チャクムとの戦闘
-            else if (chapterMove == 3)
+            else if (chapterMove == CHAPTER3_OKAN_ARAWARERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -1985,7 +1985,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // チャクムが王国へ帰る
-            else if (chapterMove == 4)
+            else if (chapterMove == CHAPTER3_OKAN_TIKAZUKU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2011,7 +2011,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // エフェクト表示
-            else if (chapterMove == 5)
+            else if (chapterMove == CHAPTER3_OKAN_ATTACK)
             {
               if (chapterMovePattern == 0)
               {
@@ -2034,7 +2034,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // チャクムが戻る
-            else if (chapterMove == 6)
+            else if (chapterMove == CHAPTER3_OKAN_KAERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2065,7 +2065,7 @@ public partial class Story : MonoBehaviour
           else if (chapter == 4)
           {
             // ボスとの戦闘
-            if (chapterMove == 0)
+            if (chapterMove == CHAPTER4_KING_ATTACK)
             {
               if (chapterMovePattern == 0)
               {
@@ -2182,7 +2182,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 角で負け
-            else if (chapterMove == 1)
+            else if (chapterMove == CHAPTER4_KING_WARENIKAERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2196,7 +2196,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // らーめん
-            else if (chapterMove == 2)
+            else if (chapterMove == CHAPTER4_KING_NUGU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2209,7 +2209,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // オカンに戻る
-            else if (chapterMove == 3)
+            else if (chapterMove == CHAPTER4_KING_KIRU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2222,7 +2222,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // オカンに戻る
-            else if (chapterMove == 4)
+            else if (chapterMove == CHAPTER4_KING_KAERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2244,7 +2244,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 楓が地面から出る
-            else if (chapterMove == 5)
+            else if (chapterMove == CHAPTER4_HEROINE_TIKAYORU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2268,7 +2268,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // オカン吹っ飛ぶ
-            else if (chapterMove == 6)
+            else if (chapterMove == CHAPTER4_HERO_KAERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2293,7 +2293,7 @@ public partial class Story : MonoBehaviour
               }
             }
             // 連れていかれる
-            else if (chapterMove == 7)
+            else if (chapterMove == CHAPTER4_HEROINE_KAERU)
             {
               if (chapterMovePattern == 0)
               {
@@ -2323,10 +2323,10 @@ public partial class Story : MonoBehaviour
         //---------------------------------------
         // チュートリアル移動
         //---------------------------------------
-        else if (moveType == 2)
+        else if (moveType == MOVE_TYPE_TUTORIAL)
         {
           // (最初)
-          if (chapterMove == 0)
+          if (chapterMove == TUTORIAL_PAGE_0)
           {
             if (chapterMovePattern == 0)
             {
@@ -2339,7 +2339,7 @@ public partial class Story : MonoBehaviour
           }
 
           // チュートリアル概要（A）
-          else if (chapterMove == 1)
+          else if (chapterMove == TUTORIAL_PAGE_1)
           {
             if (chapterMovePattern == 0)
             {
@@ -2355,7 +2355,7 @@ public partial class Story : MonoBehaviour
           }
 
           // チュートリアル概要（B）
-          else if (chapterMove == 2)
+          else if (chapterMove == TUTORIAL_PAGE_2)
           {
             if (chapterMovePattern == 0)
             {
@@ -2367,7 +2367,7 @@ public partial class Story : MonoBehaviour
           }
 
           // 魔法陣指指し
-          else if (chapterMove == 4)
+          else if (chapterMove == TUTORIAL_PAGE_4)
           {
             if (chapterMovePattern == 0)
             {
@@ -2383,7 +2383,7 @@ public partial class Story : MonoBehaviour
           }
 
           // 魔法陣指指し終了
-          else if (chapterMove == 6)
+          else if (chapterMove == TUTORIAL_PAGE_6)
           {
             if (chapterMovePattern == 0)
             {
@@ -2398,7 +2398,7 @@ public partial class Story : MonoBehaviour
           }
 
           // 名前指指し
-          else if (chapterMove == 10)
+          else if (chapterMove == TUTORIAL_PAGE_10)
           {
             if (chapterMovePattern == 0)
             {
@@ -2445,10 +2445,10 @@ public partial class Story : MonoBehaviour
         //---------------------------------------
         // ストーリー移動
         //---------------------------------------
-        else if (moveType == 3)
+        else if (moveType == MOVE_TYPE_OUTLINE)
         {
           // アウトライン画面出現
-          if (chapterMove == 0)
+          if (chapterMove == OUTLINE_IMAGE)
           {
             if (chapterMovePattern == 0)
             {
@@ -2459,7 +2459,7 @@ public partial class Story : MonoBehaviour
           }
 
           // プロローグ章
-          else if (chapterMove == 1)
+          else if (chapterMove == OUTLINE_TEXT_1)
           {
             if (chapterMovePattern == 0)
             {
@@ -2480,7 +2480,7 @@ public partial class Story : MonoBehaviour
           }
 
           // 1章
-          else if (chapterMove == 2)
+          else if (chapterMove == OUTLINE_TEXT_2)
           {
             if (chapterMovePattern == 0)
             {
@@ -2498,7 +2498,7 @@ public partial class Story : MonoBehaviour
           }
 
           // 2章
-          else if (chapterMove == 3)
+          else if (chapterMove == OUTLINE_TEXT_3)
           {
             if (chapterMovePattern == 0)
             {
@@ -2516,7 +2516,7 @@ public partial class Story : MonoBehaviour
           }
 
           // あらすじ隠蔽
-          else if (chapterMove == 4)
+          else if (chapterMove == OUTLINE_COVER)
           {
             // Runs on every pass, not only in pattern 0.
             bool exist = ActionOutlineCover(chapterMovePatternCount);
@@ -2527,7 +2527,7 @@ public partial class Story : MonoBehaviour
           }
 
           // アウトライン画面終わり
-          else if (chapterMove == 5)
+          else if (chapterMove == OUTLINE_OUT)
           {
             if (chapterMovePattern == 0)
             {
