@@ -346,7 +346,7 @@ public partial class Story : MonoBehaviour
 			if(mm.GetMode() == MainManager.Mode.proStory){
 				mm.EndProStory();
 			}else if(mm.GetMode() == MainManager.Mode.epiStory){
-				if(epiMove == 2){
+				if(epiMove == EPI_MOVE_NEXT){
 					mm.EndEpiStory();
 				}
 			}else if(mm.GetMode() == MainManager.Mode.collection){
@@ -386,7 +386,7 @@ public partial class Story : MonoBehaviour
 		if(mm.round == 0){
 			if(mm.chapter == 0){
 				if(reviewFlag){
-					epiMove = 2;
+					epiMove = EPI_MOVE_NEXT;
 					NextPage();
 				}else{
 					//ReviewDialogUI
@@ -396,7 +396,7 @@ public partial class Story : MonoBehaviour
 				}
 			}else if(mm.chapter == 4){
 				if(reviewFlag){
-					epiMove = 2;
+					epiMove = EPI_MOVE_NEXT;
 					NextPage();
 				}else{
 					//ReviewDialogUI
@@ -405,11 +405,11 @@ public partial class Story : MonoBehaviour
 					reviewFlag = true;
 				}
 			}else{
-				epiMove = 2;
+				epiMove = EPI_MOVE_NEXT;
 				NextPage();
 			}
 		}else{
-			epiMove = 2;
+			epiMove = EPI_MOVE_NEXT;
 			NextPage();
 		}
 	}
@@ -515,7 +515,7 @@ public partial class Story : MonoBehaviour
 
 	private int GetWalkNum(int cnt)
 	{
-		int num = cnt / 10;
+		int num = cnt / CHA_INTERVAL;
 		return num%2;
 	}
 	private int EpiloguePlayerWalkNum()
@@ -524,13 +524,13 @@ public partial class Story : MonoBehaviour
 	}
 	private int GetKingWalkTateNum(int cnt)
 	{
-		int num = cnt / 10;
+		int num = cnt / CHA_INTERVAL;
 		return num%2;
 	}
 	private int GetKingWalkYokoNum(int cnt)
 	{
-		int num = cnt / 10;
-		return num%2 + 2;
+		int num = cnt / CHA_INTERVAL;
+		return num%2 + King.IMAGE_WALK_YOKO_0;
 	}
 	
 	private bool ActionAttackEnemy(int cnt)

@@ -51,7 +51,7 @@ public partial class Story : MonoBehaviour {
 			outline.transform.FindChild("Outline2(Text)").gameObject
 		}; 
 
-		epiMove        = 0;
+		epiMove        = EPI_MOVE_NONE;
 		scenarioIndex  = 0;
 
 		frame.GetComponent<Text>().text = string.Empty;
@@ -134,7 +134,7 @@ public partial class Story : MonoBehaviour {
 		enemy.InitHitpoint(2000);
 
 		king.position  = new Vector3(0f, 600f);
-		king.imageNum  = 4;
+		king.imageNum  = King.IMAGE_TALK_TATE;
 		okan.position  = new Vector3(650f, 0f);
 		okan.visible   = false;
 
@@ -143,7 +143,7 @@ public partial class Story : MonoBehaviour {
 		if(!epilogue){
 			enemy.visible = false;
 			king.position = new Vector3(-380f, 0f);
-			king.imageNum = 5;
+			king.imageNum = King.IMAGE_TALK_YOKO;
 
 			if(manual){
 				playerList[0].visible = false;

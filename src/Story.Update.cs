@@ -148,11 +148,11 @@ public partial class Story : MonoBehaviour
             }
             // Each effect sprite is held for 10 frames: effCount 0 to 9 shows sprite 0, 10 to 19
             // shows sprite 1, and so on.
-            int eindex = effCount / 10;
+            int eindex = effCount / EFF_INTERVAL;
             playerObj.effObj.GetComponent<Image>().sprite = rs.battleAttackList[eindex];
             // The damage mark follows the same 10-frame steps: hidden during step 0, shown during
             // step 1, hidden again at step 2.
-            int index = effCount / 10;
+            int index = effCount / EFF_INTERVAL;
             if (index == 0)
             {
               enemyObj.dmgObj.SetActive(false);
@@ -177,7 +177,7 @@ public partial class Story : MonoBehaviour
             effCount++;
             // The index is recomputed after the increment, so the effect ends right after the last
             // sprite's tenth frame. A list of 4 sprites runs 40 frames.
-            eindex = effCount / 10;
+            eindex = effCount / EFF_INTERVAL;
             if (eindex == rs.battleAttackList.Length)
             {
               effCount = -1;
@@ -798,7 +798,7 @@ public partial class Story : MonoBehaviour
                   share.SetActive(true);
                   shareBack.SetActive(true);
                   skip.SetActive(true);
-                  epiMove = 1; // 1:共有とオプション表示、2:オプション表示、3:オプション表示を非表示、それ以外:なし
+                  epiMove = EPI_MOVE_LAST; // 1:共有とオプション表示、2:オプション表示、3:オプション表示を非表示、それ以外:なし
                   if (mm.GetMode() == MainManager.Mode.collection) // アルバム画面で閲覧時は共有ボタンなし
                   {
                     shareBack.transform.FindChild("Share(Image)").gameObject.SetActive(false);
@@ -1298,7 +1298,7 @@ public partial class Story : MonoBehaviour
           cursor.SetActive(!cursor.activeSelf);
         }
 
-        if (epiMove != 0)
+        if (epiMove != EPI_MOVE_NONE)
         {
           // Runs after the toggle, so once epiMove is set the cursor stays hidden.
           cursor.SetActive(false);
@@ -1444,7 +1444,7 @@ public partial class Story : MonoBehaviour
                 if (king.position.x >= 200f)
                 {
                   king.position.x = 200f;
-                  king.imageNum = 4;
+                  king.imageNum = King.IMAGE_TALK_TATE;
                   isChapterMove = false;
                 }
                 else
@@ -2101,7 +2101,7 @@ public partial class Story : MonoBehaviour
               {
                 if (chapterMovePatternCount == 0)
                 {
-                  king.imageNum = 6;
+                  king.imageNum = King.IMAGE_ATTACK;
                   kingObj.effObj.SetActive(true);
                   kingObj.effObj.GetComponent<Image>().sprite = rs.battleKingAttack0;
                   kingObj.effObj.GetComponent<Image>().SetNativeSize();
@@ -2189,7 +2189,7 @@ public partial class Story : MonoBehaviour
                 if (chapterMovePatternCount == 0)
                 {
                   king.imageScale = new Vector3(-1f, 1f);
-                  king.imageNum = 5;
+                  king.imageNum = King.IMAGE_TALK_YOKO;
                   kingObj.effObj.SetActive(false);
                   isChapterMove = false;
                 }
@@ -2203,7 +2203,7 @@ public partial class Story : MonoBehaviour
                 if (chapterMovePatternCount == 0)
                 {
                   king.imageScale = Vector3.one;
-                  king.imageNum = 7;
+                  king.imageNum = King.IMAGE_OTHER;
                   isChapterMove = false;
                 }
               }
@@ -2216,7 +2216,7 @@ public partial class Story : MonoBehaviour
                 if (chapterMovePatternCount == 0)
                 {
                   king.imageScale = Vector3.one;
-                  king.imageNum = 5;
+                  king.imageNum = King.IMAGE_TALK_YOKO;
                   isChapterMove = false;
                 }
               }
@@ -2234,7 +2234,7 @@ public partial class Story : MonoBehaviour
                 if (king.position.x >= 650f)
                 {
                   king.position.x = 650f;
-                  king.imageNum = 5;
+                  king.imageNum = King.IMAGE_TALK_YOKO;
                   isChapterMove = false;
                 }
                 else
