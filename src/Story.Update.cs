@@ -152,14 +152,13 @@ public partial class Story : MonoBehaviour
             playerObj.effObj.GetComponent<Image>().sprite = rs.battleAttackList[eindex];
             // The damage mark follows the same 10-frame steps: hidden during step 0, shown during
             // step 1, hidden again at step 2.
-            int index = effCount / EFF_INTERVAL;
-            if (index == 0)
+            if (eindex == 0)
             {
               enemyObj.dmgObj.SetActive(false);
               enemyObj.dmgObj.GetComponent<Image>().sprite = rs.battleZan;
               enemyObj.dmgObj.GetComponent<Image>().SetNativeSize();
             }
-            else if (index == 1)
+            else if (eindex == 1)
             {
               enemyObj.dmgObj.SetActive(true);
               // Only -1 moves to 0, and playing the sound sets sndCount to -2. The ten frames of
@@ -169,7 +168,7 @@ public partial class Story : MonoBehaviour
                 sndCount = 0;
               }
             }
-            else if (index == 2)
+            else if (eindex == 2)
             {
               enemyObj.dmgObj.SetActive(false);
             }
@@ -966,9 +965,9 @@ public partial class Story : MonoBehaviour
                     {
                       // The value runs up to the next comma. A missing comma makes IndexOf return
                       // -1 and Substring throw.
-                      int wloop = scenarioList[scenarioPage].IndexOf(",", scenarioIndex);
-                      letter = scenarioList[scenarioPage].Substring(scenarioIndex, wloop - scenarioIndex);
-                      scenarioIndex = wloop;
+                      int posIndex = scenarioList[scenarioPage].IndexOf(",", scenarioIndex);
+                      letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
+                      scenarioIndex = posIndex;
 
                       playerAttack.attackNum = int.Parse(letter);
                     }
@@ -991,9 +990,9 @@ public partial class Story : MonoBehaviour
                     scenarioIndex++;
                     if (letter == "u")
                     {
-                      int wloop = scenarioList[scenarioPage].IndexOf("]", scenarioIndex);
-                      letter = scenarioList[scenarioPage].Substring(scenarioIndex, wloop - scenarioIndex);
-                      scenarioIndex = wloop;
+                      int posIndex = scenarioList[scenarioPage].IndexOf("]", scenarioIndex);
+                      letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
+                      scenarioIndex = posIndex;
 
                       playerAttack.soundIndex = int.Parse(letter);
                     }
@@ -1113,9 +1112,9 @@ public partial class Story : MonoBehaviour
                       scenarioIndex++;
                       if (letter == "d")
                       {
-                        int wloop = scenarioList[scenarioPage].IndexOf(",", scenarioIndex);
-                        letter = scenarioList[scenarioPage].Substring(scenarioIndex, wloop - scenarioIndex);
-                        scenarioIndex = wloop;
+                        int posIndex = scenarioList[scenarioPage].IndexOf(",", scenarioIndex);
+                        letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
+                        scenarioIndex = posIndex;
 
                         enemyAttack.attackNum = int.Parse(letter);
                       }
@@ -1138,9 +1137,9 @@ public partial class Story : MonoBehaviour
                       scenarioIndex++;
                       if (letter == "u")
                       {
-                        int wloop = scenarioList[scenarioPage].IndexOf("]", scenarioIndex);
-                        letter = scenarioList[scenarioPage].Substring(scenarioIndex, wloop - scenarioIndex);
-                        scenarioIndex = wloop;
+                        int posIndex = scenarioList[scenarioPage].IndexOf("]", scenarioIndex);
+                        letter = scenarioList[scenarioPage].Substring(scenarioIndex, posIndex - scenarioIndex);
+                        scenarioIndex = posIndex;
 
                         enemyAttack.soundIndex = int.Parse(letter);
                       }
@@ -2560,8 +2559,8 @@ public partial class Story : MonoBehaviour
       // reloading from Resources at each change.
       if (magicalroadCount % 10 == 0)
       {
-        int index3 = (magicalroadCount / 10) % 4;
-        tutorial.transform.FindChild("Magicalroad(Image)").GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/magicalroad" + index3);
+        int index = (magicalroadCount / 10) % 4;
+        tutorial.transform.FindChild("Magicalroad(Image)").GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/magicalroad" + index);
         tutorial.transform.FindChild("Magicalroad(Image)").GetComponent<Image>().SetNativeSize();
       }
       magicalroadCount++;
